@@ -1,0 +1,9 @@
+/*
+ * A collected lead, kept in AppSession.Results.
+ */
+namespace Obsalin
+{
+    public class Lead
+    {
+    }
+}

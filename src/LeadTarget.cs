@@ -1,0 +1,9 @@
+/*
+ * A target to collect leads from, kept in AppSession.Targets.
+ */
+namespace Obsalin
+{
+    public class LeadTarget
+    {
+    }
+}
