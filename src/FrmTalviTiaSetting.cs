@@ -116,6 +116,8 @@ namespace Obsalin
 
                 if (FilterUrls.Text.Right(1) == "댊") FilterUrls.Text = FilterUrls.Text.Left(FilterUrls.Text.Length - 1);
                 s = 3;
+                // every interval must be a number before any of them is stored
+                foreach (UITextBox box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }) Convert.ToInt32(box.Text);
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
                 Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
                 Session.Cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);
@@ -129,6 +131,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug(string.Format("((5-SDH-Error)) An error ocurred on number ({0}) message:{1}", s, ex.Message), "((5-SDH-Error))");
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -110,7 +110,7 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OKStopsAtAFieldThatIsNotANumberAndReportsIt()
+        public void OKStoresNothingWhenAFieldIsNotANumberAndReportsIt()
         {
             Open(new AppSettings());
             DateTime last = session.LastUpdate;
@@ -120,8 +120,13 @@ namespace Obsalin.Tests
             StringWriter error = new StringWriter();
             TextWriter stderr = Console.Error;
             Console.SetError(error);
-            try { ClickOK(); } finally { Console.SetError(stderr); }
-            Assert.Equal(5, session.Cfg.IntervalListMin);
+            List<string> shown = new List<string>();
+            Timer answer = new Timer { Interval = 100, Enabled = true };
+            answer.Tick += (o, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { shown.Add(box.Text); box.Close(); } };
+            try { ClickOK(); } finally { Console.SetError(stderr); answer.Dispose(); }
+            Assert.Equal(new[] { form.Text }, shown);
+            Assert.Equal(DialogResult.None, form.DialogResult);
+            Assert.Equal(30, session.Cfg.IntervalListMin);
             Assert.Equal(30, session.Cfg.IntervalNextPageMin);
             Assert.Equal("", session.Cfg.FilterUrls);
             Assert.Equal(last, session.LastUpdate);
