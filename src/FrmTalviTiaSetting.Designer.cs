@@ -55,7 +55,7 @@ namespace Obsalin
             Tab1.BringToFront();
             ClientSize = new Size(500, 390);
 
-            Load += FrmInstagramSetting_Load;
+            Load += FrmTalviTiaSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

@@ -77,7 +77,7 @@ namespace Obsalin
         }
 
         bool sdhInit;
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmTalviTiaSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
             sdhInit = true;
