@@ -86,8 +86,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            AppSettings a = new AppSettings();
-            SetCfg(a);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -192,9 +191,7 @@ namespace Obsalin
                 {
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        string Format = PhoneFormat.Text;
-                        string Left = "";
-                        Left = StringHelper.GetBetween(Format, "", "3");
+                        string Left = StringHelper.GetBetween(PhoneFormat.Text, "", "3");
                         if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                         {
                             string[] ar = FilterPhoneInitial.Text.Split(" ");
