@@ -85,9 +85,9 @@ namespace Obsalin.Tests
             Assert.Equal("", Field<UITextBox>("FilterPhoneInitial").Text);
             Assert.Equal("", Field<UITextBox>("FilterUrls").Text);
             Assert.False(Field<UICheckBox>("IsSaveOnlyHasPhone").Checked);
-            Assert.Equal("30", Field<UITextBox>("IntervalListMin").Text);
-            Assert.Equal("66", Field<UITextBox>("IntervalNextPageMax").Text);
-            Assert.Equal("12", Field<UITextBox>("IntervalDetailMin").Text);
+            Assert.Equal(d.IntervalListMin.ToString(), Field<UITextBox>("IntervalListMin").Text);
+            Assert.Equal(d.IntervalNextPageMax.ToString(), Field<UITextBox>("IntervalNextPageMax").Text);
+            Assert.Equal(d.IntervalDetailMin.ToString(), Field<UITextBox>("IntervalDetailMin").Text);
         }
 
         [Fact]
